@@ -80,6 +80,7 @@ namespace SMSClient
             this.column_phone_number,
             this.column_date,
             this.column_result});
+            this.smsListView.ContextMenuStrip = this.smsListContextMenuStrip1;
             this.smsListView.FullRowSelect = true;
             this.smsListView.GridLines = true;
             this.smsListView.Name = "smsListView";
@@ -178,6 +179,7 @@ namespace SMSClient
             // 
             resources.ApplyResources(this.deleteToolStripMenuItem, "deleteToolStripMenuItem");
             this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
+            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteToolStripMenuItem_Click_1);
             // 
             // ListSMSControl
             // 

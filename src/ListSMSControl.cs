@@ -442,8 +442,8 @@ namespace SMSClient
                     foreach (SMSData sms in smsDataArray)
                     {
                         // Selected rows are mapped back to their SMSData through the position
-                        // stored when the list was filled. If nothing matches, smsTextID stays 0
-                        // and smsData stays null.
+                        // stored when the list was filled and renumbered after each delete. If
+                        // nothing matches, smsTextID stays 0 and smsData stays null.
                         if (sms.ListItemIndex == item.Index)
                         {
                             smsTextID = sms.SMSTextID;
@@ -510,6 +510,9 @@ namespace SMSClient
                 foreach (ListViewItem item in deletedItems)
                     item.Remove();
                 deletedItems.Clear(); 
+                // The rows behind the deleted ones moved up, so their stored positions follow.
+                foreach (SMSData sms in smsDataArray)
+                    sms.ListItemIndex = smsDataArray.IndexOf(sms);
             }
             catch (Exception o_e)
             {
