@@ -17,11 +17,11 @@ namespace SMSClient
 
         private OleDbConnection oleDbConnection;
         private int logedUserID = -1;
+        private System.Configuration.Configuration conf;
 
         public Form1()
         {
-            System.Configuration.Configuration conf =
-                  ConfigurationManager.OpenExeConfiguration
+            conf = ConfigurationManager.OpenExeConfiguration
                   (Assembly.GetExecutingAssembly().Location);
 
             // The same culture setup as the controls, before InitializeComponent.
@@ -79,9 +79,6 @@ namespace SMSClient
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            System.Configuration.Configuration conf =
-                  ConfigurationManager.OpenExeConfiguration
-                  (Assembly.GetExecutingAssembly().Location);
             KeyValueConfigurationElement dataSource = conf.AppSettings.Settings["DataSource"];
             connectDatabase(dataSource == null ? "" : dataSource.Value);
         }
@@ -97,9 +94,6 @@ namespace SMSClient
             if (openFileDialog.ShowDialog(this) != DialogResult.OK)
                 return;
 
-            System.Configuration.Configuration conf =
-                  ConfigurationManager.OpenExeConfiguration
-                  (Assembly.GetExecutingAssembly().Location);
             conf.AppSettings.Settings.Remove("DataSource");
             conf.AppSettings.Settings.Add("DataSource", openFileDialog.FileName);
             conf.Save(ConfigurationSaveMode.Modified);
