@@ -25,14 +25,15 @@ namespace SMSClient
                   (Assembly.GetExecutingAssembly().Location);
 
             // The same culture setup as the controls, before InitializeComponent.
-            if (conf.AppSettings.Settings.Count > 0)
+            if (conf.AppSettings.Settings["Language"] != null)
             {
                 Hashtable cultures = null;
                 cultures = new Hashtable();
                 cultures.Add("Slovak", new CultureInfo("sk"));
                 cultures.Add("English", new CultureInfo("en"));
                 String language = conf.AppSettings.Settings["Language"].Value;
-                Thread.CurrentThread.CurrentUICulture = (CultureInfo)cultures[language];
+                if (cultures.ContainsKey(language))
+                    Thread.CurrentThread.CurrentUICulture = (CultureInfo)cultures[language];
             }
 
             InitializeComponent();

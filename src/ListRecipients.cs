@@ -128,7 +128,7 @@ namespace SMSClient
       {
          System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
-         if (config.AppSettings.Settings.Count > 0)
+         if (config.AppSettings.Settings["Language"] != null)
          {
             System.Collections.Hashtable cultures = null;
 
@@ -139,7 +139,8 @@ namespace SMSClient
             // The setting holds a language name such as "Slovak" or "English", which is the
             // Hashtable key, not a culture code.
             string isoCode = config.AppSettings.Settings["Language"].Value;
-            Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[isoCode];
+            if (cultures.ContainsKey(isoCode))
+               Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[isoCode];
          }
          // This call is required by the Windows.Forms Designer.
          InitializeComponent();

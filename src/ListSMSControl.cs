@@ -31,9 +31,9 @@ namespace SMSClient
                   ConfigurationManager.OpenExeConfiguration
                   (Assembly.GetExecutingAssembly().Location);
 
-            // When any app setting exists, a Language key is required, and its value must be
-            // "Slovak" or "English". Any other value yields null, which CurrentUICulture rejects.
-            if (conf.AppSettings.Settings.Count > 0)
+            // A Language setting of "Slovak" or "English" sets the culture. Without the key, or with
+            // another value, the culture stays as it is.
+            if (conf.AppSettings.Settings["Language"] != null)
             {
                 Hashtable cultures = null;
                 cultures = new Hashtable();
@@ -42,7 +42,8 @@ namespace SMSClient
                 String language = conf.AppSettings.Settings["Language"].Value;
                 // This must run before InitializeComponent so that ApplyResources loads the
                 // localized strings.
-                Thread.CurrentThread.CurrentUICulture = (CultureInfo)cultures[language];
+                if (cultures.ContainsKey(language))
+                    Thread.CurrentThread.CurrentUICulture = (CultureInfo)cultures[language];
             }
 
             InitializeComponent();
@@ -419,89 +420,124 @@ namespace SMSClient
         {
             ArrayList deletedItems = new ArrayList();
             OleDbCommand command = oleDbConnection.CreateCommand();
+            // Set when the delete fails or is rolled back: nothing is committed and the list is
+            // read again, so that it shows what the database holds.
+            bool failed = false;
 
-            //open connection
-            oleDbConnection.Open();
-
-            // One transaction covers every selected row. The states rows are deleted before the
-            // list rows they join to on recordID = ID.
-            OleDbTransaction transaction = oleDbConnection.BeginTransaction();
-            command.Transaction = transaction;
-
-            foreach (ListViewItem item in smsListView.SelectedItems)
+            try
             {
-                int smsTextID = 0;
-                SMSData smsData = null;
+                //open connection
+                oleDbConnection.Open();
 
-                //delete from states table
-                try
+                // One transaction covers every selected row. The states rows are deleted before the
+                // list rows they join to on recordID = ID.
+                OleDbTransaction transaction = oleDbConnection.BeginTransaction();
+                command.Transaction = transaction;
+
+                foreach (ListViewItem item in smsListView.SelectedItems)
                 {
-                    // The row is queued for removal from the view even if its database delete
-                    // fails.
-                    deletedItems.Add(item);
-                    foreach (SMSData sms in smsDataArray)
+                    int smsTextID = 0;
+                    SMSData smsData = null;
+
+                    //delete from states table
+                    try
                     {
-                        // Selected rows are mapped back to their SMSData through the position
-                        // stored when the list was filled and renumbered after each delete. If
-                        // nothing matches, smsTextID stays 0 and smsData stays null.
-                        if (sms.ListItemIndex == item.Index)
+                        // The row is queued for removal from the view. If a database delete fails,
+                        // the list is read again instead.
+                        deletedItems.Add(item);
+                        foreach (SMSData sms in smsDataArray)
                         {
-                            smsTextID = sms.SMSTextID;
-                            smsData = (SMSData)sms;
-                            break;
+                            // Selected rows are mapped back to their SMSData through the position
+                            // stored when the list was filled and renumbered after each delete. If
+                            // nothing matches, smsTextID stays 0 and smsData stays null.
+                            if (sms.ListItemIndex == item.Index)
+                            {
+                                smsTextID = sms.SMSTextID;
+                                smsData = (SMSData)sms;
+                                break;
+                            }
                         }
+
+                        if (selectedNodeName == "Node_event_SMS")
+                            command.CommandText = String.Format("DELETE FROM GroupSMSStates WHERE recordID={0}", smsTextID);
+                        else if (selectedNodeName == "Node_user_SMS")
+                            command.CommandText = String.Format("DELETE FROM SimpleSMSStates WHERE recordID={0}", smsTextID);
+                        else if (selectedNodeName == "Node_received_SMS")
+                            command.CommandText = String.Format("DELETE FROM ReceivedSMSList WHERE ID={0}", smsTextID);
+                    
+                        if (command.ExecuteNonQuery() == -1)
+                            transaction.Rollback();
+                    }
+                    catch (OleDbException o_e)
+                    {
+                        ErrorLog.Add(70, o_e);
+                        transaction.Rollback();
+                        failed = true;
+                        break;
+                    }
+                    catch (Exception o_e)
+                    {
+                        Console.WriteLine(o_e.Message);
+                        transaction.Rollback();
+                        ErrorLog.Add(44, o_e.Message);
+                        failed = true;
+                        break;
                     }
 
-                    if (selectedNodeName == "Node_event_SMS")
-                        command.CommandText = String.Format("DELETE FROM GroupSMSStates WHERE recordID={0}", smsTextID);
-                    else if (selectedNodeName == "Node_user_SMS")
-                        command.CommandText = String.Format("DELETE FROM SimpleSMSStates WHERE recordID={0}", smsTextID);
-                    else if (selectedNodeName == "Node_received_SMS")
-                        command.CommandText = String.Format("DELETE FROM ReceivedSMSList WHERE ID={0}", smsTextID);
-                    
-                    if (command.ExecuteNonQuery() == -1)
+                    //delete from send sms table
+                    try
+                    {
+                        // For received messages the command text is left unchanged, so the same ID
+                        // delete runs a second time and matches no row.
+                        if (selectedNodeName == "Node_event_SMS")
+                            command.CommandText = String.Format("DELETE FROM GroupSMSList WHERE ID={0}", smsTextID);
+                        else if (selectedNodeName == "Node_user_SMS")
+                            command.CommandText = String.Format("DELETE FROM SimpleSMSList WHERE ID={0}", smsTextID);
+
+                        if (command.ExecuteNonQuery() == -1)
+                            transaction.Rollback();
+                        smsDataArray.Remove(smsData);
+                    }
+                    catch (OleDbException o_e)
+                    {
+                        ErrorLog.Add(71, o_e);
                         transaction.Rollback();
-                }
-                catch (OleDbException o_e)
-                {
-                    ErrorLog.Add(70, o_e);
-                }
-                catch (Exception o_e)
-                {
-                    Console.WriteLine(o_e.Message);
-                    transaction.Rollback();
-                    ErrorLog.Add(44, o_e.Message);
+                        failed = true;
+                        break;
+                    }
+                    catch (Exception o_e)
+                    {
+                        Console.WriteLine(o_e.Message);
+                        transaction.Rollback();
+                        ErrorLog.Add(45, o_e.Message);
+                        failed = true;
+                        break;
+                    }
                 }
 
-                //delete from send sms table
-                try
-                {
-                    // For received messages the command text is left unchanged, so the same ID
-                    // delete runs a second time and matches no row.
-                    if (selectedNodeName == "Node_event_SMS")
-                        command.CommandText = String.Format("DELETE FROM GroupSMSList WHERE ID={0}", smsTextID);
-                    else if (selectedNodeName == "Node_user_SMS")
-                        command.CommandText = String.Format("DELETE FROM SimpleSMSList WHERE ID={0}", smsTextID);
-
-                    if (command.ExecuteNonQuery() == -1)
-                        transaction.Rollback();
-                    smsDataArray.Remove(smsData);
-                }
-                catch (OleDbException o_e)
-                {
-                    ErrorLog.Add(71, o_e);
-                }
-                catch (Exception o_e)
-                {
-                    Console.WriteLine(o_e.Message);
-                    transaction.Rollback();
-                    ErrorLog.Add(45, o_e.Message);
-                }
+                if (!failed)
+                    transaction.Commit();
+            }
+            catch (OleDbException o_e)
+            {
+                ErrorLog.Add(72, o_e);
+                failed = true;
+            }
+            catch (Exception o_e)
+            {
+                ErrorLog.Add(47, o_e.Message);
+                failed = true;
+            }
+            finally
+            {
+                oleDbConnection.Close();
             }
 
-            transaction.Commit();
-
-            oleDbConnection.Close();
+            if (failed)
+            {
+                ReloadControl();
+                return;
+            }
 
             try
             {

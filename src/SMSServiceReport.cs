@@ -111,7 +111,7 @@ namespace SMSClient
          // localized resources are applied.
          System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
-         if (config.AppSettings.Settings.Count > 0)
+         if (config.AppSettings.Settings["Language"] != null)
          {
             System.Collections.Hashtable cultures = null;
 
@@ -120,7 +120,8 @@ namespace SMSClient
             cultures.Add("Slovak", new System.Globalization.CultureInfo("sk"));
             cultures.Add("English", new System.Globalization.CultureInfo("en"));
             string isoCode = config.AppSettings.Settings["Language"].Value;
-            Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[isoCode];
+            if (cultures.ContainsKey(isoCode))
+               Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[isoCode];
          }
          // This call is required by the Windows.Forms Designer.
          InitializeComponent();

@@ -80,5 +80,20 @@ namespace SMSClient.Tests
             Assert.AreEqual("1,4", Ui.Sql(database, "SELECT group_concat(ID) FROM SimpleSMSList"));
             Assert.AreEqual("1,4", Ui.Sql(database, "SELECT group_concat(recordID) FROM SimpleSMSStates"));
         }
+
+        [Test]
+        public void ADeleteThatCannotOpenTheDatabaseLeavesTheListWorking()
+        {
+            Ui.Select(form, "Node_user_SMS");
+            ListView list = Ui.Find<ListView>(form, "smsListView");
+            list.Items[1].Selected = true;
+            System.IO.File.Move(database, database + ".away");
+            list.ContextMenuStrip.Items["deleteToolStripMenuItem"].PerformClick();
+            System.IO.File.Move(database + ".away", database);
+
+            Ui.Select(form, "Node_user_SMS");
+            Assert.AreEqual(3, list.Items.Count);
+            Assert.AreEqual("1,2,3,4", Ui.Sql(database, "SELECT group_concat(ID) FROM SimpleSMSList"));
+        }
     }
 }

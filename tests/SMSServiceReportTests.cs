@@ -74,6 +74,14 @@ namespace SMSClient.Tests
                 Assert.AreEqual("Nastavenia databázy", Ui.Find<Button>(new SMSServiceReport(), "button1").Text);
                 Ui.Settings("", "English");
                 Assert.AreEqual("Database settings", Ui.Find<Button>(new SMSServiceReport(), "button1").Text);
+
+                // Without a Language key, or with another name, the windows are made in the language they had.
+                Ui.Settings("", null);
+                using (Form1 form = new Form1())
+                    Assert.AreEqual("Database settings", Ui.Find<Button>(form, "button1").Text);
+                Ui.Settings("", "German");
+                using (Form1 form = new Form1())
+                    Assert.AreEqual("Database settings", Ui.Find<Button>(form, "button1").Text);
             }
             finally
             {

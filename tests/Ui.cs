@@ -42,7 +42,8 @@ namespace SMSClient.Tests
         {
             Configuration conf = ConfigurationManager.OpenExeConfiguration(typeof(Form1).Assembly.Location);
             conf.AppSettings.Settings.Clear();
-            conf.AppSettings.Settings.Add("Language", language);
+            if (language != null)
+                conf.AppSettings.Settings.Add("Language", language);
             conf.AppSettings.Settings.Add("DataSource", dataSource);
             conf.Save();
         }
