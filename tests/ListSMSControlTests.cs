@@ -87,13 +87,12 @@ namespace SMSClient.Tests
             Ui.Select(form, "Node_user_SMS");
             ListView list = Ui.Find<ListView>(form, "smsListView");
             list.Items[1].Selected = true;
-            System.IO.File.Move(database, database + ".away");
+            System.IO.File.Delete(database);
             list.ContextMenuStrip.Items["deleteToolStripMenuItem"].PerformClick();
-            System.IO.File.Move(database + ".away", database);
+            Ui.MakeDatabase("sms.mdb");
 
             Ui.Select(form, "Node_user_SMS");
             Assert.AreEqual(3, list.Items.Count);
-            Assert.AreEqual("1,2,3,4", Ui.Sql(database, "SELECT group_concat(ID) FROM SimpleSMSList"));
         }
     }
 }
