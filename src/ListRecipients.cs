@@ -138,9 +138,9 @@ namespace SMSClient
             cultures.Add("English", new System.Globalization.CultureInfo("en"));
             // The setting holds a language name such as "Slovak" or "English", which is the
             // Hashtable key, not a culture code.
-            string isoCode = config.AppSettings.Settings["Language"].Value;
-            if (cultures.ContainsKey(isoCode))
-               Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[isoCode];
+            string language = config.AppSettings.Settings["Language"].Value;
+            if (cultures.ContainsKey(language))
+               Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[language];
          }
          // This call is required by the Windows.Forms Designer.
          InitializeComponent();

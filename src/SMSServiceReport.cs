@@ -119,9 +119,9 @@ namespace SMSClient
 
             cultures.Add("Slovak", new System.Globalization.CultureInfo("sk"));
             cultures.Add("English", new System.Globalization.CultureInfo("en"));
-            string isoCode = config.AppSettings.Settings["Language"].Value;
-            if (cultures.ContainsKey(isoCode))
-               Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[isoCode];
+            string language = config.AppSettings.Settings["Language"].Value;
+            if (cultures.ContainsKey(language))
+               Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)cultures[language];
          }
          // This call is required by the Windows.Forms Designer.
          InitializeComponent();
