@@ -27,8 +27,7 @@ namespace SMSClient
             // The same culture setup as the controls, before InitializeComponent.
             if (conf.AppSettings.Settings["Language"] != null)
             {
-                Hashtable cultures = null;
-                cultures = new Hashtable();
+                Hashtable cultures = new Hashtable();
                 cultures.Add("Slovak", new CultureInfo("sk"));
                 cultures.Add("English", new CultureInfo("en"));
                 String language = conf.AppSettings.Settings["Language"].Value;

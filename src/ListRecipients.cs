@@ -130,9 +130,7 @@ namespace SMSClient
 
          if (config.AppSettings.Settings["Language"] != null)
          {
-            System.Collections.Hashtable cultures = null;
-
-            cultures = new System.Collections.Hashtable();
+            System.Collections.Hashtable cultures = new System.Collections.Hashtable();
 
             cultures.Add("Slovak", new System.Globalization.CultureInfo("sk"));
             cultures.Add("English", new System.Globalization.CultureInfo("en"));

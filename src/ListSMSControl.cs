@@ -35,8 +35,7 @@ namespace SMSClient
             // another value, the culture stays as it is.
             if (conf.AppSettings.Settings["Language"] != null)
             {
-                Hashtable cultures = null;
-                cultures = new Hashtable();
+                Hashtable cultures = new Hashtable();
                 cultures.Add("Slovak", new CultureInfo("sk"));
                 cultures.Add("English", new CultureInfo("en"));
                 String language = conf.AppSettings.Settings["Language"].Value;
@@ -87,9 +86,8 @@ namespace SMSClient
             try
             {
 
-                String queryString;
                 // Only rows belonging to the logged-in user are listed.
-                queryString = String.Format("SELECT GroupSMSList.recGroupID, GroupSMSStates.usPhoneNumber, GroupSMSStates.smsDeliveryTimestamp, GroupSMSList.egSMSText,"+
+                String queryString = String.Format("SELECT GroupSMSList.recGroupID, GroupSMSStates.usPhoneNumber, GroupSMSStates.smsDeliveryTimestamp, GroupSMSList.egSMSText,"+
                     " GroupSMSStates.recordID, GroupSMSStates.smsDeliveryStatus, GroupSMSStates.smsMsgRef FROM GroupSMSStates "+
                     "INNER JOIN GroupSMSList ON GroupSMSStates.recordID = GroupSMSList.ID WHERE GroupSMSList.userID = {0}", mainFormLSC.LogedUserID);
 
@@ -143,8 +141,7 @@ namespace SMSClient
             try
             {
 
-                String queryString;
-                queryString = String.Format("SELECT SimpleSMSStates.usComputerName, SimpleSMSList.usSenderPhone, "+
+                String queryString = String.Format("SELECT SimpleSMSStates.usComputerName, SimpleSMSList.usSenderPhone, "+
                     "SimpleSMSStates.recordID, SimpleSMSStates.smsMsgRef, SimpleSMSStates.smsDeliveryStatus, "+
                     "SimpleSMSStates.smsDeliveryTimestamp FROM SimpleSMSList INNER JOIN SimpleSMSStates ON "+
                     "SimpleSMSList.ID = SimpleSMSStates.recordID WHERE SimpleSMSList.userID = {0}", mainFormLSC.LogedUserID);
@@ -453,7 +450,7 @@ namespace SMSClient
                             if (sms.ListItemIndex == item.Index)
                             {
                                 smsTextID = sms.SMSTextID;
-                                smsData = (SMSData)sms;
+                                smsData = sms;
                                 break;
                             }
                         }
