@@ -183,15 +183,15 @@ namespace SMSClient
          }
       }
       /// <summary>
-      /// Clear first, since fillSMSListView only appends. The setters don't refresh the list, so
-      /// call this after changing the arrays or the group index.
+      /// Clear first, since fillRecipientsListView only appends. The setters don't refresh the list,
+      /// so call this after changing the arrays or the group index.
       /// </summary>
       public void ReloadAllData()
       {
          listView1.Items.Clear();
-         fillSMSListView();
+         fillRecipientsListView();
       }
-      protected void fillSMSListView()
+      protected void fillRecipientsListView()
       {
          try
          {

@@ -282,7 +282,7 @@ namespace SMSClient
             return name;
         }
 
-        protected void getSMSText(int smsIndex)
+        protected void getSMSText(int smsTextID)
         {
             string textFrom = string.Empty;
             try
@@ -291,15 +291,15 @@ namespace SMSClient
                 switch (selectedNodeName)
                 {
                     case "Node_event_SMS":
-                        command.CommandText = String.Format("SELECT * FROM GroupSMSList WHERE ID={0}", smsIndex.ToString());
+                        command.CommandText = String.Format("SELECT * FROM GroupSMSList WHERE ID={0}", smsTextID.ToString());
                         textFrom = "egSMSText";
                         break;
                     case "Node_user_SMS":
-                        command.CommandText = String.Format("SELECT * FROM SimpleSMSList WHERE ID={0}", smsIndex.ToString());
+                        command.CommandText = String.Format("SELECT * FROM SimpleSMSList WHERE ID={0}", smsTextID.ToString());
                         textFrom = "usSMSText";
                         break;
                     case "Node_received_SMS":
-                        command.CommandText = String.Format("SELECT * FROM ReceivedSMSList WHERE ID={0}", smsIndex.ToString());
+                        command.CommandText = String.Format("SELECT * FROM ReceivedSMSList WHERE ID={0}", smsTextID.ToString());
                         textFrom = "recSMSText";
                         break;
                 }
